@@ -32,12 +32,9 @@ namespace Ixtelin.Synapse3.Model
                 if (this.objProfile != value)
                 {
                     var oldValue = this.objProfile;
-                    // Copies the outgoing profile's name, not the incoming one, so
-                    // ProfileNameLocal holds the previous name after the swap. This line also runs
-                    // before the null check on the old value, so it throws if the current profile
-                    // was null.
-                    this.profileNameLocal = this.objProfile.Name;
                     this.objProfile = value;
+                    // Copies the incoming profile's name; it throws if the new profile is null.
+                    this.profileNameLocal = this.objProfile.Name;
                     this.OnPropertyChanged<Contract.Common.Profile>("DeviceProfile", oldValue, value);
                 }
             }
