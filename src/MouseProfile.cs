@@ -33,8 +33,9 @@ namespace Ixtelin.Synapse3.Model
                 {
                     var oldValue = this.objProfile;
                     this.objProfile = value;
-                    // Copies the incoming profile's name; it throws if the new profile is null.
-                    this.profileNameLocal = this.objProfile.Name;
+                    // Takes the incoming profile's name through ProfileNameLocal, which notifies the
+                    // change; it throws if the new profile is null.
+                    this.ProfileNameLocal = this.objProfile.Name;
                     this.OnPropertyChanged<Contract.Common.Profile>("DeviceProfile", oldValue, value);
                 }
             }

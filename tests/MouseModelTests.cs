@@ -74,7 +74,9 @@ namespace Ixtelin.Synapse3.Model.Tests
             profile.DeviceProfile = gaming;
 
             Assert.Equal("Gaming", profile.ProfileNameLocal);
-            AssertChanged(Assert.Single(raised), "DeviceProfile", before, gaming);
+            Assert.Equal(2, raised.Count);
+            AssertChanged(raised[0], "ProfileNameLocal", null, "Gaming");
+            AssertChanged(raised[1], "DeviceProfile", before, gaming);
         }
 
         [Fact]
