@@ -75,7 +75,7 @@ namespace Ixtelin.Synapse3.Model
             }
             catch (Exception ex)
             {
-                string error = ex.ToString();
+                System.Diagnostics.Trace.TraceError(ex.ToString());
             }
             #endregion
         }
